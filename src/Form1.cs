@@ -62,7 +62,10 @@ namespace CustomerSupport
 			rejectButton.Visible = false;
 			AcctInfoBox.Visible = false;
 
-			int returnCode=0;
+			Form2 form2 = new Form2();
+			form2.Show();
+			int returnCode = SupportUtility.RUN(form2);
+			form2.Close();
 
 			if(returnCode==0)
 			{
@@ -94,8 +97,8 @@ namespace CustomerSupport
 				AcctInfoBox.Visible = false;
 				complianceMessage.Text = "";
 				// PlatformPath is joined without a separator, so it must end in a backslash. For
-				// example "X\" gives "X\Logs\SupportUtilityVerbose.html".
-				webBrowser1.Navigate(PlatformInfo.PlatformPath+@"Logs\SupportUtilityVerbose.html");
+				// example "X\" gives "X\Logs\CustomerSupportUtility.html".
+				webBrowser1.Navigate(PlatformInfo.PlatformPath+@"Logs\CustomerSupportUtility.html");
 			}
 			else
 			{

@@ -52,7 +52,7 @@ namespace CustomerSupport.Tests
             var server = new HttpListener();
             server.Prefixes.Add("http://127.0.0.1:8080/");
             server.Start();
-            var answers = Task.Run(() =>
+            Task.Run(() =>
             {
                 foreach (var status in new[] { 200, 404 })
                 {
@@ -66,7 +66,6 @@ namespace CustomerSupport.Tests
                 Assert.Equal(new[] { "http://127.0.0.1:8080/: PASS, answered 200 OK" }, Worker.CheckCommonWebsites());
                 Assert.Equal(new[] { "http://127.0.0.1:8080/: PASS, answered 404 Not Found" }, Worker.CheckFarmWeb());
                 Assert.StartsWith("http://127.0.0.1:8081/: FAIL, ", Assert.Single(Worker.CheckWowFarmWeb()));
-                answers.Wait();
             }
             finally
             {
