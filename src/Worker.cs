@@ -194,15 +194,20 @@ namespace CustomerSupport
                 {
                     var request = WebRequest.Create(address);
                     request.Timeout = 10000;
-                    using (var response = (HttpWebResponse)request.GetResponse())
+                    HttpWebResponse response;
+                    try
+                    {
+                        response = (HttpWebResponse)request.GetResponse();
+                    }
+                    catch (WebException e) when (e.Response is HttpWebResponse answer)
+                    {
+                        // An error status is still an answer: the address is reachable.
+                        response = answer;
+                    }
+                    using (response)
                     {
                         return address + ": PASS, answered " + (int)response.StatusCode + " " + response.StatusDescription;
                     }
-                }
-                catch (WebException e) when (e.Response is HttpWebResponse answer)
-                {
-                    // An error status is still an answer: the address is reachable.
-                    return address + ": PASS, answered " + (int)answer.StatusCode + " " + answer.StatusDescription;
                 }
                 catch (Exception e)
                 {
