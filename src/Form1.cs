@@ -38,7 +38,7 @@ namespace CustomerSupport
 		#region Button event handlers
 
 		//Run test button 
-		private void RunTest_Click(object sender, System.EventArgs e)
+		private async void RunTest_Click(object sender, System.EventArgs e)
 		{
 			complianceMessage.Text = "Running Test....";
 			// Blanking the browser stops an earlier report from staying on screen during a new
@@ -64,7 +64,11 @@ namespace CustomerSupport
 
 			Form2 form2 = new Form2();
 			form2.Show();
-			int returnCode = SupportUtility.RUN(form2);
+			// The checks run off this thread so both windows keep painting; this window is
+			// disabled meanwhile so that no other button acts on a report being written.
+			Enabled = false;
+			int returnCode = await System.Threading.Tasks.Task.Run(() => SupportUtility.RUN(form2));
+			Enabled = true;
 			form2.Close();
 
 			if(returnCode==0)

@@ -65,6 +65,7 @@ namespace CustomerSupport
                 // redirected stdout buffer.
                 string outputDelete = processDelete.StandardOutput.ReadToEnd();
                 processDelete.WaitForExit();
+                processDelete.Dispose();
 
                 string netshCommand = "advfirewall firewall add rule name=\"TradeStation 9.5\" dir=in action=allow program=\"" + ORPlatExePath + "\" enable=yes";
                 ProcessStartInfo processInfo = new ProcessStartInfo("netsh", netshCommand);
@@ -74,6 +75,7 @@ namespace CustomerSupport
                 Process process = Process.Start(processInfo);
                 string output = process.StandardOutput.ReadToEnd();
                 process.WaitForExit();
+                process.Dispose();
                 char[] delimiterChars = { '\n' };
                 string[] words = output.Split(delimiterChars);
 

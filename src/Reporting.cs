@@ -5,6 +5,7 @@ using System.Net.Mail;
 using log4net;
 using System.Configuration;
 using System.Reflection;
+using System.Windows.Forms;
 
 namespace CustomerSupport
 {
@@ -79,7 +80,7 @@ namespace CustomerSupport
 
         /// <summary>
         /// Writes the detailed report and drives the form's status text and progress bar while each
-        /// Worker check runs, so it must be called on the thread that owns the form.
+        /// Worker check runs. It runs off the form's thread, so the form is set through Invoke.
         /// </summary>
         public static bool ToHTMLFileVerbose(Form2 form)
         {
@@ -115,25 +116,34 @@ namespace CustomerSupport
                     myFileStreamHTML.WriteLine("<ul>");
                     // Status text and progress are set before each check because the Worker calls
                     // can take minutes; the values rise from 27 to 90 in step order.
-                    form.statusTextBox.Text =
-                        "Getting Operating System Information. This may take a few minutes please be patient.";
-                    form.progressBar1.Value = 27;
+                    form.Invoke((MethodInvoker)delegate
+                    {
+                        form.statusTextBox.Text =
+                            "Getting Operating System Information. This may take a few minutes please be patient.";
+                        form.progressBar1.Value = 27;
+                    });
                     foreach (var info in Worker.GetOsInfo())
                     {
                         myFileStreamHTML.WriteLine("<li> {0} </li>", info);
                     }
 
-                    form.statusTextBox.Text =
-                        "Checking System Proxy. This may take a few minutes please be patient.";
-                    form.progressBar1.Value = 35;
+                    form.Invoke((MethodInvoker)delegate
+                    {
+                        form.statusTextBox.Text =
+                            "Checking System Proxy. This may take a few minutes please be patient.";
+                        form.progressBar1.Value = 35;
+                    });
                     foreach (var info in Worker.GetProxy())
                     {
                         myFileStreamHTML.WriteLine("<li> {0} </li>", info);
                     }
 
-                    form.statusTextBox.Text =
-                        "Checking Anti-Virus Software. This may take a few minutes please be patient.";
-                    form.progressBar1.Value = 43;
+                    form.Invoke((MethodInvoker)delegate
+                    {
+                        form.statusTextBox.Text =
+                            "Checking Anti-Virus Software. This may take a few minutes please be patient.";
+                        form.progressBar1.Value = 43;
+                    });
                     foreach (var info in Worker.GetAntiVirus())
                     {
                         myFileStreamHTML.WriteLine("<li> {0} </li>", info);
@@ -146,9 +156,12 @@ namespace CustomerSupport
                     myFileStreamHTML.WriteLine("<h4 style = \"color:#448ff8\" >Common Website Connections</h4>");
                     myFileStreamHTML.WriteLine("<ul>");
                     myFileStreamHTML.WriteLine("<li> Test run time: {0} </li>", testRunTime);
-                    form.statusTextBox.Text =
-                        "Checking Common Website Connections. This may take a few minutes please be patient.";
-                    form.progressBar1.Value = 48;
+                    form.Invoke((MethodInvoker)delegate
+                    {
+                        form.statusTextBox.Text =
+                            "Checking Common Website Connections. This may take a few minutes please be patient.";
+                        form.progressBar1.Value = 48;
+                    });
                     foreach (var info in Worker.CheckCommonWebsites())
                     {
                         myFileStreamHTML.WriteLine("<li class='value {0}'>{1}</li>",
@@ -159,9 +172,12 @@ namespace CustomerSupport
                     myFileStreamHTML.WriteLine("</ul>");
 
                     myFileStreamHTML.WriteLine("<h4 style = \"color:#448ff8\" >Quadaro Web Connections</h4>");
-                    form.statusTextBox.Text =
-                        "Checking For QuadaRo Servers. This may take a few minutes please be patient.";
-                    form.progressBar1.Value = 53;
+                    form.Invoke((MethodInvoker)delegate
+                    {
+                        form.statusTextBox.Text =
+                            "Checking For QuadaRo Servers. This may take a few minutes please be patient.";
+                        form.progressBar1.Value = 53;
+                    });
                     myFileStreamHTML.WriteLine("<ul>");
                     // Both server checks are written into the same list, one after the other.
                     foreach (var info in Worker.CheckFarmWeb())
@@ -180,9 +196,12 @@ namespace CustomerSupport
                     myFileStreamHTML.WriteLine("</ul>");
 
                     myFileStreamHTML.WriteLine("<h4 style = \"color:#448ff8\" >Quadaro Port Connections</h4>");
-                    form.statusTextBox.Text =
-                        "Checking Quadaro Connections. This may take a few minutes please be patient.";
-                    form.progressBar1.Value = 58;
+                    form.Invoke((MethodInvoker)delegate
+                    {
+                        form.statusTextBox.Text =
+                            "Checking Quadaro Connections. This may take a few minutes please be patient.";
+                        form.progressBar1.Value = 58;
+                    });
                     myFileStreamHTML.WriteLine("<ul>");
                     foreach (var info in Worker.NetShVerbose())
                     {
@@ -193,9 +212,12 @@ namespace CustomerSupport
                     myFileStreamHTML.WriteLine("</ul>");
 
                     myFileStreamHTML.WriteLine("<h4 style = \"color:#448ff8\" >ClientNet Log Info</h4>");
-                    form.statusTextBox.Text =
-                        "Checking Client Net Log. This may take a few minutes please be patient.";
-                    form.progressBar1.Value = 65;
+                    form.Invoke((MethodInvoker)delegate
+                    {
+                        form.statusTextBox.Text =
+                            "Checking Client Net Log. This may take a few minutes please be patient.";
+                        form.progressBar1.Value = 65;
+                    });
                     myFileStreamHTML.WriteLine("<ul>");
                     foreach (var info in Worker.CheckClientNetLog())
                     {
@@ -206,9 +228,12 @@ namespace CustomerSupport
                     myFileStreamHTML.WriteLine("</ul>");
 
                     myFileStreamHTML.WriteLine("<h4 style = \"color:#448ff8\" >IP Config Info</h4>");
-                    form.statusTextBox.Text =
-                        "Checking IP Configuration. This may take a few minutes please be patient.";
-                    form.progressBar1.Value = 73;
+                    form.Invoke((MethodInvoker)delegate
+                    {
+                        form.statusTextBox.Text =
+                            "Checking IP Configuration. This may take a few minutes please be patient.";
+                        form.progressBar1.Value = 73;
+                    });
                     myFileStreamHTML.WriteLine("<ul>");
                     foreach (var info in Worker.IpConfig())
                     {
@@ -220,9 +245,12 @@ namespace CustomerSupport
 
                     myFileStreamHTML.WriteLine("<h4 style = \"color:#448ff8\" > Windows Update Report</h4>");
                     myFileStreamHTML.WriteLine("<ul>");
-                    form.statusTextBox.Text =
-                        "Checking Windows Update. This may take a few minutes please be patient.";
-                    form.progressBar1.Value = 78;
+                    form.Invoke((MethodInvoker)delegate
+                    {
+                        form.statusTextBox.Text =
+                            "Checking Windows Update. This may take a few minutes please be patient.";
+                        form.progressBar1.Value = 78;
+                    });
                     foreach (var info in Worker.GetWindowsUpdate())
                     {
                         myFileStreamHTML.WriteLine("<li> {0} </li>", info);
@@ -233,9 +261,12 @@ namespace CustomerSupport
 
                     myFileStreamHTML.WriteLine("<h4 style = \"color:#448ff8\" > Installed Applications Report</h4>");
                     myFileStreamHTML.WriteLine("<ul>");
-                    form.statusTextBox.Text =
-                        "Checking Installed Applications. This may take a few minutes please be patient.";
-                    form.progressBar1.Value = 81;
+                    form.Invoke((MethodInvoker)delegate
+                    {
+                        form.statusTextBox.Text =
+                            "Checking Installed Applications. This may take a few minutes please be patient.";
+                        form.progressBar1.Value = 81;
+                    });
                     foreach (var info in Worker.GetApplications())
                     {
                         myFileStreamHTML.WriteLine("<li> {0} </li>", info);
@@ -246,9 +277,12 @@ namespace CustomerSupport
 
                     myFileStreamHTML.WriteLine("<h4 style = \"color:#448ff8\" > Processes Report</h4>");
                     myFileStreamHTML.WriteLine("<ul>");
-                    form.statusTextBox.Text =
-                        "Checking Active Processes. This may take a few minutes please be patient.";
-                    form.progressBar1.Value = 85;
+                    form.Invoke((MethodInvoker)delegate
+                    {
+                        form.statusTextBox.Text =
+                            "Checking Active Processes. This may take a few minutes please be patient.";
+                        form.progressBar1.Value = 85;
+                    });
                     foreach (var info in Worker.GetProcesses())
                     {
                         myFileStreamHTML.WriteLine("<li> {0} </li>", info);
@@ -258,9 +292,12 @@ namespace CustomerSupport
 
                     myFileStreamHTML.WriteLine("<h4 style = \"color:#448ff8\" > Services Report</h4>");
                     myFileStreamHTML.WriteLine("<ul>");
-                    form.statusTextBox.Text =
-                        "Checking Active Services. This may take a few minutes please be patient.";
-                    form.progressBar1.Value = 90;
+                    form.Invoke((MethodInvoker)delegate
+                    {
+                        form.statusTextBox.Text =
+                            "Checking Active Services. This may take a few minutes please be patient.";
+                        form.progressBar1.Value = 90;
+                    });
                     foreach (var info in Worker.GetServices())
                     {
                         myFileStreamHTML.WriteLine("<li> {0} </li>", info);
@@ -327,8 +364,8 @@ namespace CustomerSupport
                 {
                     client.Timeout = 10000;
                     client.Send(message1);
-                    // Attachment and message are disposed only after a successful send, since the
-                    // fallback reuses them.
+                    // Attachment and message are disposed here only after a successful send, since
+                    // the fallback reuses them.
                     attachment.Dispose();
                     message1.Dispose();
                 }
@@ -348,6 +385,8 @@ namespace CustomerSupport
                     catch (Exception e2)
                     {
                         log.Warn("Error In outside trad send email:" + e2.Message);
+                        attachment.Dispose();
+                        message1.Dispose();
                         // Rethrows into the outer catch so a double failure is reported as 0
                         // rather than 1.
                         throw;

@@ -24,6 +24,8 @@ namespace CustomerSupport.Tests
         {
             // The runner starts in the test assembly's folder; the settings are relative to the repo root.
             Environment.CurrentDirectory = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+            // As Application.Run does, so that Run Test comes back to this thread after its checks.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             form.Show();
         }
 
@@ -41,6 +43,18 @@ namespace CustomerSupport.Tests
         {
             Get<Button>(button).PerformClick();
             return Get<Label>("complianceMessage").Text;
+        }
+
+        // Run Test hands its checks to another thread; this pumps the window until it shows the result.
+        private string RunTest()
+        {
+            var message = Click("runTestButton");
+            while (message == "Running Test....")
+            {
+                Application.DoEvents();
+                message = Get<Label>("complianceMessage").Text;
+            }
+            return message;
         }
 
         [Fact]
@@ -63,7 +77,10 @@ namespace CustomerSupport.Tests
             File.Delete(Logs + "SupportUtility.html");
             File.Delete(Logs + "CustomerSupportUtility.html");
 
-            Assert.Equal("Run Test Complete Code 0", Click("runTestButton"));
+            // The click returns while the checks run, so the windows keep painting.
+            Assert.Equal("Running Test....", Click("runTestButton"));
+            Assert.False(Get<Button>("sendReportButton").Enabled);
+            Assert.Equal("Run Test Complete Code 0", RunTest());
 
             Assert.Contains("Connection to 127.0.0.1:8081", File.ReadAllText(Logs + "SupportUtility.html"));
             var detailed = File.ReadAllText(Logs + "CustomerSupportUtility.html");
@@ -85,7 +102,7 @@ namespace CustomerSupport.Tests
             try
             {
                 Environment.CurrentDirectory = platform.FullName;
-                Assert.Equal("Run Test Failed 1", Click("runTestButton"));
+                Assert.Equal("Run Test Failed 1", RunTest());
                 Assert.Equal("Please Run Test", Click("sendReportButton"));
             }
             finally
@@ -98,7 +115,7 @@ namespace CustomerSupport.Tests
         [Fact]
         public void AcceptMailsTheReportToClientServices()
         {
-            Click("runTestButton");
+            RunTest();
             Assert.Equal("Please Enter Account Information", Click("sendReportButton"));
             Get<TextBox>("AcctInfoBox").Text = "1001";
 
@@ -125,7 +142,7 @@ namespace CustomerSupport.Tests
         [Fact]
         public void AcceptWithoutAMailServerReportsTheFailure()
         {
-            Click("runTestButton");
+            RunTest();
             Click("sendReportButton");
             Get<TextBox>("AcctInfoBox").Text = "1002";
 
@@ -135,7 +152,7 @@ namespace CustomerSupport.Tests
         [Fact]
         public void RejectClosesTheTerms()
         {
-            Click("runTestButton");
+            RunTest();
             Click("sendReportButton");
             Assert.True(Get<TextBox>("complianceText").Visible);
 
