@@ -82,7 +82,7 @@ namespace CustomerSupport
 		}
 
 		//View detailed report button
-		private void VeiwDetailed_Click(object sender, System.EventArgs e)
+		private void ViewDetailed_Click(object sender, System.EventArgs e)
 		{
 			if(PlatformInfo.HasRun)
 			{
@@ -112,7 +112,7 @@ namespace CustomerSupport
 		}//eoevh
 
 		//Send report button
-		private void SendReport_CLick(object sender, System.EventArgs e)
+		private void SendReport_Click(object sender, System.EventArgs e)
 		{
 			if(PlatformInfo.HasRun)
 			{
@@ -287,7 +287,7 @@ namespace CustomerSupport
 			this.viewDetailedButton.TabIndex = 1;
 			this.viewDetailedButton.Text = "View Detailed Report";
 			this.viewDetailedButton.UseVisualStyleBackColor = false;
-			this.viewDetailedButton.Click += new System.EventHandler(this.VeiwDetailed_Click);
+			this.viewDetailedButton.Click += new System.EventHandler(this.ViewDetailed_Click);
 			// 
 			// webBrowser1
 			// 
@@ -314,7 +314,7 @@ namespace CustomerSupport
 			this.sendReportButton.TabIndex = 3;
 			this.sendReportButton.Text = "Send Report";
 			this.sendReportButton.UseVisualStyleBackColor = false;
-			this.sendReportButton.Click += new System.EventHandler(this.SendReport_CLick);
+			this.sendReportButton.Click += new System.EventHandler(this.SendReport_Click);
 			// 
 			// reportSummaryButton
 			// 
