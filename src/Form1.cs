@@ -159,7 +159,6 @@ namespace CustomerSupport
 				rejectButton.Visible = false;
 				AcctInfoBox.Visible = false;
 				complianceMessage.Text="";
-				PlatformInfo pInfo = new PlatformInfo();
 				// This uses the same PlatformPath rule as the detailed report, but opens the
 				// summary file.
 				webBrowser1.Navigate(PlatformInfo.PlatformPath+@"Logs\SupportUtility.html");
