@@ -48,13 +48,13 @@ namespace CustomerSupport
 			// The clicked button takes the blue highlight with white text and the other three go
 			// grey with black text. The close button is never restyled.
 			runTestButton.BackColor = System.Drawing.Color.FromArgb(255, 68, 143, 248);
-			runTestButton.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255, 255);
+			runTestButton.ForeColor = System.Drawing.Color.White;
 			reportSummaryButton.BackColor = System.Drawing.Color.FromArgb(255, 189, 197, 204);
-			reportSummaryButton.ForeColor = System.Drawing.Color.FromArgb(255, 0, 0, 0);
+			reportSummaryButton.ForeColor = System.Drawing.Color.Black;
 			sendReportButton.BackColor = System.Drawing.Color.FromArgb(255, 189, 197, 204);
-			sendReportButton.ForeColor = System.Drawing.Color.FromArgb(255, 0, 0, 0);
+			sendReportButton.ForeColor = System.Drawing.Color.Black;
 			viewDetailedButton.BackColor = System.Drawing.Color.FromArgb(255, 189, 197, 204);
-			viewDetailedButton.ForeColor = System.Drawing.Color.FromArgb(255, 0, 0, 0);
+			viewDetailedButton.ForeColor = System.Drawing.Color.Black;
 			// The terms box has the same location and size as the browser, so it must be hidden or
 			// it covers the report.
 			complianceText.Visible = false;
@@ -87,13 +87,13 @@ namespace CustomerSupport
 			if(PlatformInfo.HasRun)
 			{
 				viewDetailedButton.BackColor = System.Drawing.Color.FromArgb(255, 68, 143, 248);
-				viewDetailedButton.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255, 255);
+				viewDetailedButton.ForeColor = System.Drawing.Color.White;
 				runTestButton.BackColor = System.Drawing.Color.FromArgb(255, 189, 197, 204);
-				runTestButton.ForeColor = System.Drawing.Color.FromArgb(255, 0, 0, 0);
+				runTestButton.ForeColor = System.Drawing.Color.Black;
 				reportSummaryButton.BackColor = System.Drawing.Color.FromArgb(255, 189, 197, 204);
-				reportSummaryButton.ForeColor = System.Drawing.Color.FromArgb(255, 0, 0, 0);
+				reportSummaryButton.ForeColor = System.Drawing.Color.Black;
 				sendReportButton.BackColor = System.Drawing.Color.FromArgb(255, 189, 197, 204);
-				sendReportButton.ForeColor = System.Drawing.Color.FromArgb(255, 0, 0, 0);
+				sendReportButton.ForeColor = System.Drawing.Color.Black;
 				
 				complianceText.Visible = false;
 				acceptButton.Visible = false;
@@ -117,13 +117,13 @@ namespace CustomerSupport
 			if(PlatformInfo.HasRun)
 			{
 				sendReportButton.BackColor = System.Drawing.Color.FromArgb(255, 68, 143, 248);
-				sendReportButton.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255, 255);
+				sendReportButton.ForeColor = System.Drawing.Color.White;
 				runTestButton.BackColor = System.Drawing.Color.FromArgb(255, 189, 197, 204);
-				runTestButton.ForeColor = System.Drawing.Color.FromArgb(255, 0, 0, 0);
+				runTestButton.ForeColor = System.Drawing.Color.Black;
 				viewDetailedButton.BackColor = System.Drawing.Color.FromArgb(255, 189, 197, 204);
-				viewDetailedButton.ForeColor = System.Drawing.Color.FromArgb(255, 0, 0, 0);
+				viewDetailedButton.ForeColor = System.Drawing.Color.Black;
 				reportSummaryButton.BackColor = System.Drawing.Color.FromArgb(255, 189, 197, 204);
-				reportSummaryButton.ForeColor = System.Drawing.Color.FromArgb(255, 0, 0, 0);
+				reportSummaryButton.ForeColor = System.Drawing.Color.Black;
 				// Showing the terms hides the browser area under it until Accept or Reject closes
 				// the panel.
 				complianceText.Visible = true;
@@ -146,13 +146,13 @@ namespace CustomerSupport
 			if(PlatformInfo.HasRun)
 			{
 				reportSummaryButton.BackColor = System.Drawing.Color.FromArgb(255, 68, 143, 248);
-				reportSummaryButton.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255, 255);
+				reportSummaryButton.ForeColor = System.Drawing.Color.White;
 				runTestButton.BackColor = System.Drawing.Color.FromArgb(255, 189, 197, 204);
-				runTestButton.ForeColor = System.Drawing.Color.FromArgb(255, 0, 0, 0);
+				runTestButton.ForeColor = System.Drawing.Color.Black;
 				viewDetailedButton.BackColor = System.Drawing.Color.FromArgb(255, 189, 197, 204);
-				viewDetailedButton.ForeColor = System.Drawing.Color.FromArgb(255, 0, 0, 0);
+				viewDetailedButton.ForeColor = System.Drawing.Color.Black;
 				sendReportButton.BackColor = System.Drawing.Color.FromArgb(255, 189, 197, 204);
-				sendReportButton.ForeColor = System.Drawing.Color.FromArgb(255, 0, 0, 0);
+				sendReportButton.ForeColor = System.Drawing.Color.Black;
 				
 				complianceText.Visible = false;
 				acceptButton.Visible = false;
