@@ -34,9 +34,8 @@ namespace CustomerSupport
                 // backslash or the file lands beside the Logs folder instead of in it.
                 var fileNameHTML = PlatformInfo.PlatformPath +
                                    @"Logs\SupportUtility.html";
-                // Both branches call CreateText, so an existing report is always overwritten and
-                // never appended to.
-                var myFileStreamHTML = File.Exists(fileNameHTML) ? File.CreateText(fileNameHTML) : File.CreateText(fileNameHTML);
+                // CreateText overwrites an existing report; it never appends to it.
+                var myFileStreamHTML = File.CreateText(fileNameHTML);
                 using (myFileStreamHTML)
                 {
                     myFileStreamHTML.WriteLine("<html><head><title>Support Utility Connection Report</title>");
@@ -91,7 +90,7 @@ namespace CustomerSupport
                 var fileNameHTML = PlatformInfo.PlatformPath + @"Logs\CustomerSupportUtility.html";
                 // Same file name that SendReport later copies; renaming it here means changing it
                 // there too.
-                var myFileStreamHTML = File.Exists(fileNameHTML) ? File.CreateText(fileNameHTML) : File.CreateText(fileNameHTML);
+                var myFileStreamHTML = File.CreateText(fileNameHTML);
 
                 using (myFileStreamHTML)
                 {
