@@ -77,13 +77,13 @@ namespace CustomerSupport
                 process.WaitForExit();
                 process.Dispose();
                 char[] delimiterChars = { '\n' };
-                string[] words = output.Split(delimiterChars);
+                string[] lines = output.Split(delimiterChars);
 
-                foreach (string word in words)
+                foreach (string line in lines)
                 {
                     // netsh ends lines with "\r\n", so splitting on '\n' leaves "Ok.\r"; success
                     // is that exact line, and any other output means the rule was not added.
-                    if (word == "Ok.\r")
+                    if (line == "Ok.\r")
                         {return true;}
                 }
                 return false;
