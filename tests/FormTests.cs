@@ -12,7 +12,7 @@ using Xunit;
 namespace CustomerSupport.Tests
 {
     /// <summary>
-    /// The jobs through Form1 as the program opens it: buttons clicked, the status label read.
+    /// Form1 as the program opens it: its buttons clicked, its status label read.
     /// Run with stubs/ on PATH; the shipped settings find the stand-in platform from the repo root.
     /// </summary>
     public class FormTests : IDisposable
