@@ -115,34 +115,22 @@ namespace CustomerSupport
                     myFileStreamHTML.WriteLine("<ul>");
                     // Status text and progress are set before each check because the Worker calls
                     // can take minutes; the values rise from 27 to 90 in step order.
-                    form.Invoke((MethodInvoker)delegate
-                    {
-                        form.statusTextBox.Text =
-                            "Getting Operating System Information. This may take a few minutes please be patient.";
-                        form.progressBar1.Value = 27;
-                    });
+                    ShowStep(form, 27,
+                        "Getting Operating System Information. This may take a few minutes please be patient.");
                     foreach (var info in Worker.GetOsInfo())
                     {
                         myFileStreamHTML.WriteLine("<li> {0} </li>", info);
                     }
 
-                    form.Invoke((MethodInvoker)delegate
-                    {
-                        form.statusTextBox.Text =
-                            "Checking System Proxy. This may take a few minutes please be patient.";
-                        form.progressBar1.Value = 35;
-                    });
+                    ShowStep(form, 35,
+                        "Checking System Proxy. This may take a few minutes please be patient.");
                     foreach (var info in Worker.GetProxy())
                     {
                         myFileStreamHTML.WriteLine("<li> {0} </li>", info);
                     }
 
-                    form.Invoke((MethodInvoker)delegate
-                    {
-                        form.statusTextBox.Text =
-                            "Checking Anti-Virus Software. This may take a few minutes please be patient.";
-                        form.progressBar1.Value = 43;
-                    });
+                    ShowStep(form, 43,
+                        "Checking Anti-Virus Software. This may take a few minutes please be patient.");
                     foreach (var info in Worker.GetAntiVirus())
                     {
                         myFileStreamHTML.WriteLine("<li> {0} </li>", info);
@@ -155,12 +143,8 @@ namespace CustomerSupport
                     myFileStreamHTML.WriteLine("<h4 style = \"color:#448ff8\" >Common Website Connections</h4>");
                     myFileStreamHTML.WriteLine("<ul>");
                     myFileStreamHTML.WriteLine("<li> Test run time: {0} </li>", testRunTime);
-                    form.Invoke((MethodInvoker)delegate
-                    {
-                        form.statusTextBox.Text =
-                            "Checking Common Website Connections. This may take a few minutes please be patient.";
-                        form.progressBar1.Value = 48;
-                    });
+                    ShowStep(form, 48,
+                        "Checking Common Website Connections. This may take a few minutes please be patient.");
                     foreach (var info in Worker.CheckCommonWebsites())
                     {
                         myFileStreamHTML.WriteLine("<li class='value {0}'>{1}</li>",
@@ -171,12 +155,8 @@ namespace CustomerSupport
                     myFileStreamHTML.WriteLine("</ul>");
 
                     myFileStreamHTML.WriteLine("<h4 style = \"color:#448ff8\" >Quadaro Web Connections</h4>");
-                    form.Invoke((MethodInvoker)delegate
-                    {
-                        form.statusTextBox.Text =
-                            "Checking For QuadaRo Servers. This may take a few minutes please be patient.";
-                        form.progressBar1.Value = 53;
-                    });
+                    ShowStep(form, 53,
+                        "Checking For QuadaRo Servers. This may take a few minutes please be patient.");
                     myFileStreamHTML.WriteLine("<ul>");
                     // Both server checks are written into the same list, one after the other.
                     foreach (var info in Worker.CheckFarmWeb())
@@ -195,12 +175,8 @@ namespace CustomerSupport
                     myFileStreamHTML.WriteLine("</ul>");
 
                     myFileStreamHTML.WriteLine("<h4 style = \"color:#448ff8\" >Quadaro Port Connections</h4>");
-                    form.Invoke((MethodInvoker)delegate
-                    {
-                        form.statusTextBox.Text =
-                            "Checking Quadaro Connections. This may take a few minutes please be patient.";
-                        form.progressBar1.Value = 58;
-                    });
+                    ShowStep(form, 58,
+                        "Checking Quadaro Connections. This may take a few minutes please be patient.");
                     myFileStreamHTML.WriteLine("<ul>");
                     foreach (var info in Worker.NetShVerbose())
                     {
@@ -211,12 +187,8 @@ namespace CustomerSupport
                     myFileStreamHTML.WriteLine("</ul>");
 
                     myFileStreamHTML.WriteLine("<h4 style = \"color:#448ff8\" >ClientNet Log Info</h4>");
-                    form.Invoke((MethodInvoker)delegate
-                    {
-                        form.statusTextBox.Text =
-                            "Checking Client Net Log. This may take a few minutes please be patient.";
-                        form.progressBar1.Value = 65;
-                    });
+                    ShowStep(form, 65,
+                        "Checking Client Net Log. This may take a few minutes please be patient.");
                     myFileStreamHTML.WriteLine("<ul>");
                     foreach (var info in Worker.CheckClientNetLog())
                     {
@@ -227,12 +199,8 @@ namespace CustomerSupport
                     myFileStreamHTML.WriteLine("</ul>");
 
                     myFileStreamHTML.WriteLine("<h4 style = \"color:#448ff8\" >IP Config Info</h4>");
-                    form.Invoke((MethodInvoker)delegate
-                    {
-                        form.statusTextBox.Text =
-                            "Checking IP Configuration. This may take a few minutes please be patient.";
-                        form.progressBar1.Value = 73;
-                    });
+                    ShowStep(form, 73,
+                        "Checking IP Configuration. This may take a few minutes please be patient.");
                     myFileStreamHTML.WriteLine("<ul>");
                     foreach (var info in Worker.IpConfig())
                     {
@@ -244,12 +212,8 @@ namespace CustomerSupport
 
                     myFileStreamHTML.WriteLine("<h4 style = \"color:#448ff8\" > Windows Update Report</h4>");
                     myFileStreamHTML.WriteLine("<ul>");
-                    form.Invoke((MethodInvoker)delegate
-                    {
-                        form.statusTextBox.Text =
-                            "Checking Windows Update. This may take a few minutes please be patient.";
-                        form.progressBar1.Value = 78;
-                    });
+                    ShowStep(form, 78,
+                        "Checking Windows Update. This may take a few minutes please be patient.");
                     foreach (var info in Worker.GetWindowsUpdate())
                     {
                         myFileStreamHTML.WriteLine("<li> {0} </li>", info);
@@ -260,12 +224,8 @@ namespace CustomerSupport
 
                     myFileStreamHTML.WriteLine("<h4 style = \"color:#448ff8\" > Installed Applications Report</h4>");
                     myFileStreamHTML.WriteLine("<ul>");
-                    form.Invoke((MethodInvoker)delegate
-                    {
-                        form.statusTextBox.Text =
-                            "Checking Installed Applications. This may take a few minutes please be patient.";
-                        form.progressBar1.Value = 81;
-                    });
+                    ShowStep(form, 81,
+                        "Checking Installed Applications. This may take a few minutes please be patient.");
                     foreach (var info in Worker.GetApplications())
                     {
                         myFileStreamHTML.WriteLine("<li> {0} </li>", info);
@@ -276,12 +236,8 @@ namespace CustomerSupport
 
                     myFileStreamHTML.WriteLine("<h4 style = \"color:#448ff8\" > Processes Report</h4>");
                     myFileStreamHTML.WriteLine("<ul>");
-                    form.Invoke((MethodInvoker)delegate
-                    {
-                        form.statusTextBox.Text =
-                            "Checking Active Processes. This may take a few minutes please be patient.";
-                        form.progressBar1.Value = 85;
-                    });
+                    ShowStep(form, 85,
+                        "Checking Active Processes. This may take a few minutes please be patient.");
                     foreach (var info in Worker.GetProcesses())
                     {
                         myFileStreamHTML.WriteLine("<li> {0} </li>", info);
@@ -291,12 +247,8 @@ namespace CustomerSupport
 
                     myFileStreamHTML.WriteLine("<h4 style = \"color:#448ff8\" > Services Report</h4>");
                     myFileStreamHTML.WriteLine("<ul>");
-                    form.Invoke((MethodInvoker)delegate
-                    {
-                        form.statusTextBox.Text =
-                            "Checking Active Services. This may take a few minutes please be patient.";
-                        form.progressBar1.Value = 90;
-                    });
+                    ShowStep(form, 90,
+                        "Checking Active Services. This may take a few minutes please be patient.");
                     foreach (var info in Worker.GetServices())
                     {
                         myFileStreamHTML.WriteLine("<li> {0} </li>", info);
@@ -322,6 +274,18 @@ namespace CustomerSupport
             }
         }
 
+
+        /// <summary>
+        /// Sets the form's status text and progress bar from the thread that runs the checks.
+        /// </summary>
+        private static void ShowStep(Form2 form, int progress, string status)
+        {
+            form.Invoke((MethodInvoker)delegate
+            {
+                form.statusTextBox.Text = status;
+                form.progressBar1.Value = progress;
+            });
+        }
 
         /// <summary>
         /// This routine will send an email.
