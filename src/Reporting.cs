@@ -327,10 +327,6 @@ namespace CustomerSupport
                 {
                     client.Timeout = 10000;
                     client.Send(message1);
-                    // Attachment and message are disposed here only after a successful send, since
-                    // the fallback reuses them.
-                    attachment.Dispose();
-                    message1.Dispose();
                 }
                 catch (Exception e)
                 {
@@ -342,18 +338,20 @@ namespace CustomerSupport
                         smtpServer = ConfigurationManager.AppSettings[@"smtpServer"];
                         client = new SmtpClient(smtpServer);
                         client.Send(message1);
-                        attachment.Dispose();
-                        message1.Dispose();
                     }
                     catch (Exception e2)
                     {
                         log.Warn("Error In outside trad send email:" + e2.Message);
-                        attachment.Dispose();
-                        message1.Dispose();
                         // Rethrows into the outer catch so a double failure is reported as 0
                         // rather than 1.
                         throw;
                     }
+                }
+                finally
+                {
+                    // Disposed once both tries are over, since the fallback reuses them.
+                    attachment.Dispose();
+                    message1.Dispose();
                 }
 
                 return 1;
